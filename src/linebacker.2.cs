@@ -1,10 +1,9 @@
 using UnityEngine;
 
-public class linebacker : MonoBehaviour {
+public partial class linebacker : MonoBehaviour {
 	
 	private Animator anim;
     public GameObject player;
-	public GameObject scripts;
 	public float startYposition;
 
     public float moveSpeed = .02f;
@@ -123,15 +122,4 @@ public class linebacker : MonoBehaviour {
 			}
 		}
 	}
-
-    public void resetDown()
-    {
-        // Only y returns to its start; x is kept.
-        Vector3 vTemp = new Vector3(transform.position.x, startYposition, transform.position.z);
-        transform.position = vTemp;
-        anim.SetBool("tackling", false);
-        anim.SetBool("touchdown", false);
-        anim.SetBool("gettingUp", false);
-        anim.SetBool("pancaked", false);
-    }
 }

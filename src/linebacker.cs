@@ -3,23 +3,11 @@ using UnityEngine;
 /// <summary>
 /// A defender that can be sent to a random lane and reset between downs.
 /// </summary>
-public class linebacker : MonoBehaviour
+public partial class linebacker : MonoBehaviour
 {
     public GameObject explosion;
     public GameObject scripts;
     public bool touchingLB = false;
-
-    // Start is called before the first frame update
-    void Start()
-    {
-        
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        
-    }
 
     public void tackledRandom()
     {
@@ -52,6 +40,13 @@ public class linebacker : MonoBehaviour
     /// </summary>
     public void resetDown()
     {
+        // Only y returns to its start; x is kept.
+        Vector3 vTemp = new Vector3(transform.position.x, startYposition, transform.position.z);
+        transform.position = vTemp;
+        anim.SetBool("tackling", false);
+        anim.SetBool("touchdown", false);
+        anim.SetBool("gettingUp", false);
+        anim.SetBool("pancaked", false);
         if(!globalScript.beastMode)
         {
             this.GetComponent<Animator>().SetBool("touchdown", false);
