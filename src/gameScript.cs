@@ -327,7 +327,7 @@ public class gameScript : MonoBehaviour
                 globalScript.beastMode = false;
                 
                 // When beast mode ends, speed returns to the level's base speed. Level 0 matches
-                // no branch here, so speed keeps its last value.
+                // no branch here; the base speed table below sets it.
                 if (globalScript.level == 1)
                 {
                     globalScript.speed = 0.1f;
@@ -373,10 +373,11 @@ public class gameScript : MonoBehaviour
             globalScript.speed = 0.25f;
         }
 
-        // This is the base speed for each level. Any level above 5 is capped at 0.19.
+        // This is the base speed for each level; level 0 runs at level 1's. Any level above 5 is
+        // capped at 0.19.
         if (!globalScript.stiffArming && !globalScript.beastMode)
         {
-            if (globalScript.level == 1)
+            if (globalScript.level <= 1)
             {
                 globalScript.speed = 0.1f;
             }
