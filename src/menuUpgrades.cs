@@ -132,6 +132,19 @@ public class menuUpgrades : MonoBehaviour
 			textSpins.text = "500";
 		}
 
+		if(globalScript.multiplier == 3)
+		{
+			textMultiplier.text = "FULL";
+		}
+		if(globalScript.multiplier == 2)
+		{
+			textMultiplier.text = "10000";
+		}
+		if(globalScript.multiplier == 1)
+		{
+			textMultiplier.text = "5000";
+		}
+
 		if(globalScript.blockerActivated == false)
 		{
 			textBlocker.text = "5000";
@@ -263,8 +276,22 @@ public class menuUpgrades : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Same highest-first order; each tier raises the star multiplier by one, up to 3.
+	/// </summary>
 	public void upgradeMultiplier()
 	{
+		if(globalScript.multiplier == 2 && globalScript.stars >= 10000)
+		{
+			globalScript.stars -= 10000;
+			globalScript.multiplier++;
+		}
+
+		if(globalScript.multiplier == 1 && globalScript.stars >= 5000)
+		{
+			globalScript.stars -= 5000;
+			globalScript.multiplier++;
+		}
 	}
 
 	/// <summary>

@@ -162,25 +162,25 @@ public class gameTests : play
 		globalScript.yardsToGo = 125;
 		startGame();
 		clearField();
-		type("frames 1005");
+		type("touch 530 100", "frames 1005");
 		Assert.NotNull(find("pickupStar(Clone)"));
 		type("frames 500");
 		Assert.NotNull(find("pickupSpin(Clone)"));
 
-		place("pickupStar", 0, -3);
+		place("pickupStar", at("player").x, -3);
 		type("frames 1");
 		Assert.Equal(25, globalScript.stars);
 		Assert.NotNull(find("stars(Clone)"));
-		place("pickupSpin", 0, -3);
+		place("pickupSpin", at("player").x, -3);
 		type("frames 2");
 		Assert.Equal(1, globalScript.spins);
 		Assert.NotNull(find("buttonSpins"));
-		place("pickupStiffArm", 0, -3);
+		place("pickupStiffArm", at("player").x, -3);
 		type("frames 2");
 		Assert.Equal(4f, globalScript.stiffArmCount);
 		Assert.NotNull(find("buttonStiffArm"));
 		Assert.Equal(1f, find("barStiffArm").transform.localScale.x);
-		place("pickupBeastMode", 0, -3);
+		place("pickupBeastMode", at("player").x, -3);
 		type("frames 2");
 		Assert.Equal(0.39f, globalScript.speed);
 		Assert.NotNull(find("barBeastModeContainer"));
@@ -190,7 +190,7 @@ public class gameTests : play
 		Assert.Null(find("beastModeParticles"));
 		Assert.Null(find("stars(Clone)"));
 
-		place("pickupStar", 2, -7.95f);
+		place("pickupStar", -2, -7.95f);
 		type("frames 2");
 		Assert.Null(find("pickupStar(Clone)"));
 	}
