@@ -60,7 +60,7 @@ public static class commands
 		}
 		catch (Exception e)
 		{
-			Console.WriteLine("error: " + e);
+			Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
 		}
 		return true;
 	}
