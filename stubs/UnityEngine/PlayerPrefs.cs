@@ -18,8 +18,8 @@ namespace UnityEngine
             values.Clear();
             file = path;
             if (path != null && File.Exists(path))
-                foreach (var line in File.ReadAllLines(path))
-                    values[line.Split('=')[0]] = line.Split('=')[1];
+                foreach (var pair in File.ReadAllLines(path).Select(line => line.Split('=', 2)))
+                    values[pair[0]] = pair[1];
         }
 
         public static int GetInt(string key) => values.TryGetValue(key, out var value) ? int.Parse(value, CultureInfo.InvariantCulture) : 0;
