@@ -37,23 +37,17 @@ public static class scenes
 		scripts.AddComponent<gameScript>();
 		scripts.AddComponent<globalScript>();
 		scripts.AddComponent<AudioSource>();
-		var runner = obj("player", 0, -3);
+		var runner = body("player", 0, -3);
 		runner.AddComponent<player>();
-		runner.AddComponent<Animator>().controller["spinning"] = "spinMove";
-		runner.AddComponent<BoxCollider>();
+		runner.GetComponent<Animator>().controller["spinning"] = "spinMove";
 		obj("beastModeParticles", 0, -3, runner);
 		string[] linebackers = { "lb", "lb2", "lb3", "lb4", "lb5" };
 		for (int i = 0; i < linebackers.Length; i++)
 		{
-			var lb = obj(linebackers[i], i - 2, 8 + 4 * i);
-			lb.AddComponent<linebacker>().startYposition = 8 + 4 * i;
-			lb.AddComponent<Animator>();
-			lb.AddComponent<BoxCollider>();
+			body(linebackers[i], i - 2, 8 + 4 * i).AddComponent<linebacker>().startYposition = 8 + 4 * i;
 		}
-		var teammate = obj("blocker", -5, -1);
+		var teammate = body("blocker", -5, -1);
 		teammate.AddComponent<blocker>();
-		teammate.AddComponent<Animator>();
-		teammate.AddComponent<BoxCollider>();
 		obj("beastModeParticles", -5, -1, teammate);
 		foreach (var name in new[] { "field", "line", "markerTop", "endzone" })
 			obj(name, 0, 5);
@@ -130,6 +124,15 @@ public static class scenes
 		var made = prefab(path, 6);
 		made.AddComponent<T>();
 		made.AddComponent<BoxCollider>();
+	}
+
+	/// <summary>A player on the field: animated and solid.</summary>
+	static GameObject body(string name, float x, float y)
+	{
+		var made = obj(name, x, y);
+		made.AddComponent<Animator>();
+		made.AddComponent<BoxCollider>();
+		return made;
 	}
 
 	static GameObject obj(string name, float x = 0, float y = 0, GameObject parent = null)
