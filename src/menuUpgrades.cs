@@ -161,20 +161,12 @@ public class menuUpgrades : MonoBehaviour
 	/// </summary>
 	public void upgradeBeastMode()
 	{
-		// At 14 the label already reads FULL, but this branch still sells one more tier for 15000,
-		// taking the value to 16.
-		if(globalScript.counterBeastModeMax == 14 && globalScript.stars >= 15000)
-		{
-			globalScript.stars -= 15000;
-			// starsTemp is lowered by 10 less than the price, so the counter ticks the last 10
-			// stars off over ten frames, e.g. 500 spent shows as a drop of 490 then 10 single
-			// steps.
-			globalScript.starsTemp -= 14990;
-			globalScript.counterBeastModeMax += 2;
-		}
 		if(globalScript.counterBeastModeMax == 12 && globalScript.stars >= 10000)
 		{
 			globalScript.stars -= 10000;
+			// starsTemp is lowered by 10 less than the price, so the counter ticks the last 10
+			// stars off over ten frames, e.g. 500 spent shows as a drop of 490 then 10 single
+			// steps.
 			globalScript.starsTemp -= 9990;
 			globalScript.counterBeastModeMax += 2;
 		}
@@ -337,8 +329,8 @@ public class menuUpgrades : MonoBehaviour
 
 	public void activateBlocker()
 	{
-		// Needs at least 5000 stars; repeat calls while already bought still charge again.
-		if(globalScript.stars > 4999)
+		// Needs at least 5000 stars, and no blocker already bought.
+		if(globalScript.stars > 4999 && globalScript.blockerActivated == false)
 		{	
 			globalScript.blockerActivated = true;
 			globalScript.stars -= 5000;

@@ -31,6 +31,10 @@ public class menuTests : play
 		Assert.NotNull(find("blocker"));
 		type("click Scripts showUpgradeMenu", "frames 1");
 		Assert.Equal("Bought", text("textBlocker"));
+		globalScript.stars = 15000;
+		globalScript.counterBeastModeMax = 14;
+		type("click menuUpgrades upgradeBeastMode", "click menuUpgrades activateBlocker");
+		Assert.Equal((14f, 15000), (globalScript.counterBeastModeMax, globalScript.stars));
 	}
 
 	[Fact]
