@@ -100,14 +100,14 @@ public class gameScript : MonoBehaviour
 
             Vector3 fingerMov = new Vector3(fingerIcon.transform.position.x + fingerIconSpeed, fingerIcon.transform.position.y, fingerIcon.transform.position.z);
             fingerIcon.transform.position = fingerMov;
-            Vector2 temp = cam.WorldToScreenPoint(fingerIcon.transform.position);
+            Vector2 fingerIconScreenPosition = cam.WorldToScreenPoint(fingerIcon.transform.position);
 
             if(fingerIcon.transform.position.x > Screen.width)
             {
                 fingerIconSpeed = fingerIconSpeed * -1f;
             }
 
-            if (temp.x < 0)
+            if (fingerIconScreenPosition.x < 0)
             {
                 fingerIconSpeed = fingerIconSpeed * -1f;
             }
@@ -121,13 +121,13 @@ public class gameScript : MonoBehaviour
             {
                 // The line moves first, because the field is then placed from the line's new
                 // position.
-                Vector3 fieldMovement = new Vector3(line.transform.position.x, line.transform.position.y - globalScript.speed, line.transform.position.z);
-                line.transform.position = fieldMovement;
+                Vector3 lineMovement = new Vector3(line.transform.position.x, line.transform.position.y - globalScript.speed, line.transform.position.z);
+                line.transform.position = lineMovement;
 
                 // The field takes its x and y from the line, so it jumps together with the line
                 // when the line wraps to the top.
-                Vector3 lineMovement = new Vector3(line.transform.position.x, line.transform.position.y - globalScript.speed, field.transform.position.z);
-                field.transform.position = lineMovement;
+                Vector3 fieldMovement = new Vector3(line.transform.position.x, line.transform.position.y - globalScript.speed, field.transform.position.z);
+                field.transform.position = fieldMovement;
 
 
                 // Each pass of the line below the bottom marker counts as 5 yards. For example,
@@ -620,8 +620,8 @@ public class gameScript : MonoBehaviour
         globalScript.yards = 0;
 
         // The end zone goes back above the field until the final 5 yards of the new level.
-        Vector3 iconMovement = new Vector3(endzone.transform.position.x, 5f, endzone.transform.position.z);
-        endzone.transform.position = iconMovement;
+        Vector3 endzoneMovement = new Vector3(endzone.transform.position.x, 5f, endzone.transform.position.z);
+        endzone.transform.position = endzoneMovement;
 
         this.menuTD.SetActive(false);
 
@@ -849,12 +849,12 @@ public class gameScript : MonoBehaviour
     {
         // GetInt returns 0 when the key is missing, so the first save always writes the current
         // yards.
-        int yards = PlayerPrefs.GetInt("Most Yards");
+        int mostYards = PlayerPrefs.GetInt("Most Yards");
 
-        if(yards > 0)
+        if(mostYards > 0)
         {
             // The best yards only ever increases once it is above 0.
-            if(globalScript.yards > yards)
+            if(globalScript.yards > mostYards)
             {
                 PlayerPrefs.SetInt("Most Yards", globalScript.yards);
             }
