@@ -703,7 +703,7 @@ public class gameScript : MonoBehaviour
             // Music is created only when no object named music exists.
             if(music == null)
             {
-                GameObject Sound = Instantiate(Resources.Load("music", typeof(GameObject))) as GameObject;
+                Instantiate(Resources.Load("music", typeof(GameObject)));
             }
         }
     }
