@@ -44,10 +44,6 @@ public class globalScript : MonoBehaviour
     /// </summary>
     public static int yardsToGo = 20;
 
-    public globalScript()
-    {
-    }
-
     void Start()
     {
     }
